@@ -66,7 +66,15 @@ namespace Gardavex.Driver
                     var securitySettings = new MutexSecurity();
 
                     securitySettings.AddAccessRule(allowEveryoneRule);
-                    mutex.SetAccessControl(securitySettings);
+                    try
+                    {
+                        mutex.SetAccessControl(securitySettings);
+                    }
+                    catch (PlatformNotSupportedException)
+                    {
+                        // Mono has no access rules on mutexes; the mutex works without the rule.
+                        LOGGER.Log("Mutex access rule not supported");
+                    }
 
                     var hasHandle = false;
                     try
@@ -195,11 +203,13 @@ namespace Gardavex.Driver
                     gardaVexPrintCommunicationDialog.FormClosing += (o, args) =>
                     {
                         prior.Hide();
-                        prior.Dispose();
                     };
 
                     prior.Hide();
                     gardaVexPrintCommunicationDialog.ShowDialog();
+                    // Disposed once the dialog's own loop has ended, so that the end of the main
+                    // form ends Application.Run (Mono's dialog loop would swallow it).
+                    prior.Dispose();
                 }
             }
             else

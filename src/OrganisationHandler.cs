@@ -30,6 +30,9 @@ namespace Gardavex.Driver
             organisationView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             organisationView.RowHeadersVisible = false;
             organisationView.ReadOnly = true;
+            // A read-only grid has no row for adding; Mono's grid fails on the first organisation
+            // added to an empty list while it keeps one.
+            organisationView.AllowUserToAddRows = false;
             organisationView.DataSource = organisations;
             organisationView.Columns[0].HeaderText = ResourceUtil.getResource("organisation");
             organisationView.Columns[1].HeaderText = ResourceUtil.getResource("username");

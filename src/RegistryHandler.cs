@@ -27,9 +27,11 @@ namespace Gardavex.Driver
         /// <exception cref="RegistryException"></exception>
         public static void CreateConfiguration(Configuration configuration, String buildTime, String language, String buildType, String singleton)
         {
-            // Nothing is written when the stored BuildTime equals buildTime. Otherwise the whole
-            // root key is deleted and rebuilt, including Orgs, Pdf, Singleton, CloseDialog and
-            // every configuration.
+            // Nothing is written when the stored BuildTime equals buildTime and this configuration
+            // is already there. With the same BuildTime and a configuration not yet there (the
+            // next one of the same install file), it is added beside the others. Otherwise the
+            // whole root key is deleted and rebuilt, including Orgs, Pdf, Singleton, CloseDialog
+            // and every configuration.
             LOGGER.Log("CreateConfiguration: " + configuration.ConfigurationNumber + ", " + configuration.CryptData + ", " + configuration.LoginUrl + ", " + configuration.Name + ", " + configuration.Url);
 
             String configurationsKey = "Software\\LanteTix\\GardaVex\\Configurations\\" + configuration.Name;
@@ -43,18 +45,24 @@ namespace Gardavex.Driver
             // We found the communication key. This is already created from the installing script.
             if (regGardavexCommunication != null)
             {
-                // If the install time is the same, the same text file will be read at this point
-                // and the configurations will be found here, because of this block below.
-                // Return and don't do anything.
+                // If the install time is the same, the same text file is read again and its
+                // configurations are found here. Return and don't do anything for one that
+                // exists; write one that doesn't, keeping the rest of the tree.
                 if (buildTime.Equals(regGardavexCommunication.GetValue("BuildTime")))
                 {
-                    LOGGER.Log("BuildTime is the same, not writing new configuration");
-                    return;
+                    if (ConfigurationExists(configuration.Name))
+                    {
+                        LOGGER.Log("BuildTime is the same, not writing new configuration");
+                        return;
+                    }
                 }
-                LOGGER.Log("BuildTime is different, erasing old configuration.");
-                // DeleteSubKeyTree removes every subkey, so registered organisations and queued
-                // PDF paths are lost along with the configurations.
-                rootRegistryKey.DeleteSubKeyTree(gardavexKey);
+                else
+                {
+                    LOGGER.Log("BuildTime is different, erasing old configuration.");
+                    // DeleteSubKeyTree removes every subkey, so registered organisations and queued
+                    // PDF paths are lost along with the configurations.
+                    rootRegistryKey.DeleteSubKeyTree(gardavexKey);
+                }
             }
 
             LOGGER.Log("Creating reg key " + gardavexKey);

@@ -20,6 +20,10 @@ namespace Gardavex.Driver {
             }else{
                 texts = new ResourceManager("Gardavex.Driver.texts_" + installLanguage, Assembly.GetExecutingAssembly());
             }
+            // Swedish, the default language, has the plain texts set (texts.resx) and no texts_sv.
+            if (texts.BaseName == "Gardavex.Driver.texts_sv") {
+                texts = new ResourceManager("Gardavex.Driver.texts", Assembly.GetExecutingAssembly());
+            }
             // GetObject returns null for an unknown key, so callers can receive null.
             return (string)texts.GetObject(key);
         }

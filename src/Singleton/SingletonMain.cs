@@ -119,8 +119,9 @@ namespace Gardavex.Driver.Singleton
                 // Cancelled: the polling timer stays off until resume, so no further PDFs are
                 // collected meanwhile.
                 this.currentSingletonOrganisation = null;
+                // The validator disposes itself once this returns. Disposed here, before the
+                // message box, it would end the message box's loop instead of its own (Mono).
                 ((Form)sender).Close();
-                ((Form)sender).Dispose();
                 this.timer.Enabled = false;
                 this.elapsedTime = -1000;
                 System.Windows.Forms.MessageBox.Show(ResourceUtil.getResource("printCancelled"), ResourceUtil.getResource("appTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 [assembly: AssemblyTitle("Gardavex Driver")]
@@ -11,3 +12,5 @@ using System.Runtime.InteropServices;
 // Application.ProductVersion, shown in the About window and sent as application_version.
 [assembly: AssemblyVersion("2.0.0.0")]
 [assembly: AssemblyFileVersion("2.0.0.0")]
+
+[assembly: InternalsVisibleTo("Gardavex.Driver.Tests")]

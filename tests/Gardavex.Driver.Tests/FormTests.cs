@@ -1,0 +1,172 @@
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Gardavex.Driver.Singleton;
+using Xunit;
+
+namespace Gardavex.Driver.Tests
+{
+    public class OrganisationWindowTests
+    {
+        private static void Fill(OrganisationWindow window, string number, string username, string code)
+        {
+            ((TextBox)TestSupport.Field(window, "organisationTxt")).Text = number;
+            ((TextBox)TestSupport.Field(window, "usernameTxt")).Text = username;
+            ((TextBox)TestSupport.Field(window, "installationcodeTxt")).Text = code;
+        }
+
+        [Fact]
+        public void AddingAndEditingSaveAfterTheServerAcceptsTheTestCall()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["server_version"] = "1";
+                server.Headers["sync_result"] = "202";
+                TestSupport.Install(server.Url, false);
+                OrganisationEventArgs saved = null;
+
+                var add = new OrganisationWindow(null);
+                add.OnOrganisationSaved += (s, e) => saved = e;
+                Fill(add, "2002", "nordic", "N0rd-Key-42");
+                TestSupport.Call(add, "saveBtn_Click", null, null);
+                Assert.True(saved.IsNew);
+                Assert.Equal("nordic", server.RequestHeaders["customer_id"]);
+
+                var edit = new OrganisationWindow(saved.Organisation);
+                edit.OnOrganisationSaved += (s, e) => saved = e;
+                Fill(edit, "3003", "nordic", "N0rd-Key-43");
+                TestSupport.Call(edit, "saveBtn_Click", null, null);
+                Assert.False(saved.IsNew);
+
+                var organisations = RegistryHandler.GetOrganisationsFromRegistry();
+                Assert.Equal(new[] { "1001", "3003" }, organisations.Select(o => o.Number).OrderBy(n => n));
+                Assert.Equal("N0rd-Key-43", organisations.Single(o => o.Number == "3003").CryptedKey);
+                Assert.Equal("Test", organisations.Single(o => o.Number == "3003").Configuration, ignoreCase: true);
+            }
+        }
+    }
+
+    public class AboutWindowTests
+    {
+        [Fact]
+        public void TheSwitchesWriteInvoiceModeAndCloseDialogMode()
+        {
+            TestSupport.Install("http://127.0.0.1:8765/sync", false);
+            using (var about = new AboutWindow())
+            {
+                Assert.True(((CheckBox)TestSupport.Field(about, "InvoiceMode")).Checked);
+
+                ((CheckBox)TestSupport.Field(about, "InvoiceMode")).Checked = false;
+                ((CheckBox)TestSupport.Field(about, "CloseDialog")).Checked = true;
+                Assert.True(RegistryHandler.IsSingletonMode());
+                Assert.True(RegistryHandler.IsCloseDialogMode());
+                Assert.Equal("B7-tp-s0(1.3.0)", TestSupport.Field(about, "version"));
+            }
+        }
+    }
+
+    public class PrintCommunicationDialogTests
+    {
+        private static string Text(Form form, string control)
+        {
+            return ((Control)TestSupport.Field(form, control)).Text;
+        }
+
+        [Fact]
+        public void TheDialogSendsThePdfAndShowsTheServersAnswer()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["sync_result"] = "200";
+                server.Headers["sync_header_text"] = "Invoice received";
+                server.Body = "Stored 42.pdf";
+                var organisation = TestSupport.Install(server.Url, false);
+                string pdf = TestSupport.MakePdf();
+
+                var dialog = new GardaVexPrintCommunicationDialog(organisation, pdf);
+                TestSupport.RunUntil(dialog, () => Text(dialog, "responseText") != "");
+
+                Assert.Equal(File.ReadAllBytes(pdf), server.UploadedFile());
+                Assert.Equal("Invoice received", Text(dialog, "headerLabel"));
+                Assert.Equal(ResourceUtil.getResource("printDone"), Text(dialog, "infoLabel"));
+                Assert.Equal("Stored 42.pdf", Text(dialog, "responseText"));
+            }
+        }
+
+        [Fact]
+        public void ARefusedUploadShowsTheFailure()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["sync_result"] = "300";
+                server.Body = "Unknown organisation";
+                var organisation = TestSupport.Install(server.Url, false);
+
+                var dialog = new GardaVexPrintCommunicationDialog(organisation, TestSupport.MakePdf());
+                TestSupport.RunUntil(dialog, () => Text(dialog, "responseText") != "");
+
+                Assert.Equal(ResourceUtil.getResource("printFailed"), Text(dialog, "infoLabel"));
+                Assert.Equal("Unknown organisation", Text(dialog, "responseText"));
+            }
+        }
+
+        [Fact]
+        public void WithTheCloseDialogSwitchOnASuccessfulUploadClosesTheDialog()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["sync_result"] = "200";
+                var organisation = TestSupport.Install(server.Url, false);
+                RegistryHandler.UpdateCloseDialogMode(true);
+
+                var dialog = new GardaVexPrintCommunicationDialog(organisation, TestSupport.MakePdf());
+                TestSupport.RunUntil(dialog, () => dialog.IsDisposed || !dialog.Visible && server.RequestBody != null);
+            }
+        }
+    }
+
+    public class SingletonMainTests
+    {
+        [Fact]
+        public void AQueuedPdfIsSentForTheOnlyOrganisationShownAndCleanedAway()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["sync_result"] = "200";
+                server.Body = "Stored 42.pdf";
+                TestSupport.Install(server.Url, false, "1");
+                string pdf = TestSupport.MakePdf();
+                RegistryHandler.WritePdfToRegistry(pdf);
+
+                var main = new SingletonMain();
+                var jobs = (BindingList<DriverJob>)TestSupport.Field(main, "driverJobs");
+                DriverJob job = null;
+                string details = null;
+                TestSupport.RunUntil(main, () =>
+                {
+                    if (details == null && jobs.Count == 1 && jobs[0].Status == DriverJob.PrintStatus.Success)
+                    {
+                        job = jobs[0];
+                        // The details link of the finished row, then the clean button.
+                        TestSupport.Call(main, "cellContentClick", null, new DataGridViewCellEventArgs(2, 0));
+                        var dialog = Application.OpenForms.OfType<GardaVexPrintCommunicationDialog>().Single();
+                        details = ((Control)TestSupport.Field(dialog, "responseText")).Text;
+                        dialog.Close();
+                        jobs.Add(new DriverJob());
+                        TestSupport.Call(main, "cleanPrint_Click", null, null);
+                    }
+                    return details != null;
+                });
+
+                Assert.Equal("1001", job.Organisation.Number);
+                Assert.Equal(ResourceUtil.getResource("printDone"), job.Info);
+                Assert.Equal("Stored 42.pdf", job.Response);
+                Assert.Equal("Stored 42.pdf", details);
+                Assert.Equal(File.ReadAllBytes(pdf), server.UploadedFile());
+                Assert.Equal(DriverJob.PrintStatus.Wait, jobs.Single().Status);
+                main.Dispose();
+            }
+        }
+    }
+}

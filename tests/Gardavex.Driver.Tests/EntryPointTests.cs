@@ -45,6 +45,30 @@ namespace Gardavex.Driver.Tests
         }
 
         [Fact]
+        public void InSingletonModeTheMainWindowQueuesAndSendsThePdf()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["sync_result"] = "200";
+                TestSupport.Install(server.Url, false, "1");
+                string pdf = TestSupport.MakePdf();
+
+                Process program = Start("\"" + pdf + "\"");
+                try
+                {
+                    for (int i = 0; i < 200 && server.RequestBody == null; i++) Thread.Sleep(100);
+
+                    Assert.Equal(File.ReadAllBytes(pdf), server.UploadedFile());
+                    Assert.False(program.HasExited);
+                }
+                finally
+                {
+                    program.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void APdfArgumentIsSentForTheOnlyOrganisation()
         {
             using (var server = new TestServer())

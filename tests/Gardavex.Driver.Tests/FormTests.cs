@@ -73,12 +73,14 @@ namespace Gardavex.Driver.Tests
             return ((Control)TestSupport.Field(form, control)).Text;
         }
 
-        [Fact]
-        public void TheDialogSendsThePdfAndShowsTheServersAnswer()
+        [Theory]
+        [InlineData("200", "printDone")]
+        [InlineData("300", "printFailed")]
+        public void TheDialogSendsThePdfAndShowsTheServersAnswer(string syncResult, string info)
         {
             using (var server = new TestServer())
             {
-                server.Headers["sync_result"] = "200";
+                server.Headers["sync_result"] = syncResult;
                 server.Headers["sync_header_text"] = "Invoice received";
                 server.Body = "Stored 42.pdf";
                 var organisation = TestSupport.Install(server.Url, false);
@@ -89,25 +91,8 @@ namespace Gardavex.Driver.Tests
 
                 Assert.Equal(File.ReadAllBytes(pdf), server.UploadedFile());
                 Assert.Equal("Invoice received", Text(dialog, "headerLabel"));
-                Assert.Equal(ResourceUtil.getResource("printDone"), Text(dialog, "infoLabel"));
+                Assert.Equal(ResourceUtil.getResource(info), Text(dialog, "infoLabel"));
                 Assert.Equal("Stored 42.pdf", Text(dialog, "responseText"));
-            }
-        }
-
-        [Fact]
-        public void ARefusedUploadShowsTheFailure()
-        {
-            using (var server = new TestServer())
-            {
-                server.Headers["sync_result"] = "300";
-                server.Body = "Unknown organisation";
-                var organisation = TestSupport.Install(server.Url, false);
-
-                var dialog = new GardaVexPrintCommunicationDialog(organisation, TestSupport.MakePdf());
-                TestSupport.RunUntil(dialog, () => Text(dialog, "responseText") != "");
-
-                Assert.Equal(ResourceUtil.getResource("printFailed"), Text(dialog, "infoLabel"));
-                Assert.Equal("Unknown organisation", Text(dialog, "responseText"));
             }
         }
 
@@ -121,7 +106,8 @@ namespace Gardavex.Driver.Tests
                 RegistryHandler.UpdateCloseDialogMode(true);
 
                 var dialog = new GardaVexPrintCommunicationDialog(organisation, TestSupport.MakePdf());
-                TestSupport.RunUntil(dialog, () => dialog.IsDisposed || !dialog.Visible && server.RequestBody != null);
+                TestSupport.RunUntil(dialog, () => false);
+                Assert.NotNull(server.RequestBody);
             }
         }
     }

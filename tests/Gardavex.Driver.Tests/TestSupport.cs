@@ -147,17 +147,22 @@ namespace Gardavex.Driver.Tests
             return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
-        /// <summary>Runs the form's message loop until done() holds, at most 20 seconds.</summary>
+        /// <summary>Runs the form's message loop until done() holds or the form closes itself, at most 20 seconds.</summary>
         public static void RunUntil(Form form, Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(20);
+            bool timedOut = false;
             using (var timer = new System.Windows.Forms.Timer() { Interval = 50 })
             {
-                timer.Tick += (s, e) => { if ((!form.IsDisposed && done()) || DateTime.Now > end) { timer.Stop(); form.Close(); } };
+                timer.Tick += (s, e) =>
+                {
+                    timedOut = DateTime.Now > end;
+                    if (done() || timedOut) { timer.Stop(); form.Close(); }
+                };
                 timer.Start();
                 Application.Run(form);
             }
-            Assert.True(done(), "the form did not get there in time");
+            Assert.False(timedOut, "the form did not get there in time");
         }
     }
 }

@@ -33,7 +33,6 @@ namespace Gardavex.Driver
             InitializeComponent();
             setTexts();
 
-            this.job = job;
             infoLabel.Text = job.Info;
             responseText.Text = job.Response;
         }

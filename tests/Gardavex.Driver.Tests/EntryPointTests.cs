@@ -74,7 +74,7 @@ namespace Gardavex.Driver.Tests
             using (var server = new TestServer())
             {
                 server.Headers["sync_result"] = "200";
-                TestSupport.Install(server.Url, true);
+                var organisation = TestSupport.Install(server.Url, true);
                 // The dialog closes itself after a successful upload, and the program ends.
                 RegistryHandler.UpdateCloseDialogMode(true);
                 string pdf = TestSupport.MakePdf();
@@ -84,10 +84,7 @@ namespace Gardavex.Driver.Tests
                 if (!ended) program.Kill();
 
                 Assert.True(ended);
-                byte[] key = System.Text.Encoding.ASCII.GetBytes("K3y-Acme-7");
-                byte[] sent = server.UploadedFile();
-                for (int i = 0; i < sent.Length; i++) sent[i] ^= key[i % key.Length];
-                Assert.Equal(File.ReadAllBytes(pdf), sent);
+                Assert.Equal(File.ReadAllBytes(pdf), TestSupport.Xor(server.UploadedFile(), organisation));
             }
         }
     }

@@ -127,6 +127,13 @@ namespace Gardavex.Driver.Tests
             return organisation;
         }
 
+        /// <summary>The bytes XORed with the organisation's crypted key, as a CryptData configuration sends them.</summary>
+        public static byte[] Xor(byte[] bytes, Organisation organisation)
+        {
+            byte[] key = Encoding.ASCII.GetBytes(organisation.CryptedKey);
+            return bytes.Select((b, i) => (byte)(b ^ key[i % key.Length])).ToArray();
+        }
+
         public static string MakePdf()
         {
             string pdf = Path.Combine(Path.GetTempPath(), "gardavex-test-" + Guid.NewGuid() + ".pdf");

@@ -132,8 +132,7 @@ namespace Gardavex.Driver.Tests
                 component.DoUpload();
 
                 Assert.Equal(200, result.Status);
-                byte[] key = System.Text.Encoding.ASCII.GetBytes("K3y-Acme-7");
-                Assert.Equal(plain.Select((b, i) => (byte)(b ^ key[i % key.Length])), server.UploadedFile());
+                Assert.Equal(TestSupport.Xor(plain, organisation), server.UploadedFile());
                 Assert.Equal(plain, File.ReadAllBytes(pdf));
             }
         }

@@ -430,7 +430,7 @@ namespace Gardavex.Driver {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Skickat {0}% av {1}%....
+        ///   Looks up a localized string similar to Skickat {0}%....
         /// </summary>
         public static string printPercentageSent {
             get {

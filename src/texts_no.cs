@@ -465,10 +465,10 @@ namespace Gardavex.Driver {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Utskriften til &quot;{0}&quot; ble sendt til {1}% av kundene.
+        ///   Looks up a localized string similar to Utskriften ble sendt til {0}% av kundene.
         /// </summary>
         public static string printPercentageSent {
-            // {1} is inserted before a percent sign. With a value of 75 the text reads "... til
+            // {0} is inserted before a percent sign. With a value of 75 the text reads "... til
             // 75% av kundene".
             get {
                 return ResourceManager.GetString("printPercentageSent", resourceCulture);

@@ -74,9 +74,11 @@ namespace Gardavex.Driver.Tests
         }
 
         [Theory]
-        [InlineData("200", "printDone")]
-        [InlineData("300", "printFailed")]
-        public void TheDialogSendsThePdfAndShowsTheServersAnswer(string syncResult, string info)
+        [InlineData("200", "printDone", "en")]
+        [InlineData("200", "printDone", "sv")]
+        [InlineData("200", "printDone", "no")]
+        [InlineData("300", "printFailed", "de")]
+        public void TheDialogSendsThePdfAndShowsTheServersAnswer(string syncResult, string info, string language)
         {
             using (var server = new TestServer())
             {
@@ -85,6 +87,7 @@ namespace Gardavex.Driver.Tests
                 server.Body = "Stored 42.pdf";
                 var organisation = TestSupport.Install(server.Url, false);
                 string pdf = TestSupport.MakePdf();
+                ResourceUtil.installLanguage = language;
 
                 var dialog = new GardaVexPrintCommunicationDialog(organisation, pdf);
                 TestSupport.RunUntil(dialog, () => Text(dialog, "responseText") != "");
@@ -93,6 +96,7 @@ namespace Gardavex.Driver.Tests
                 Assert.Equal("Invoice received", Text(dialog, "headerLabel"));
                 Assert.Equal(ResourceUtil.getResource(info), Text(dialog, "infoLabel"));
                 Assert.Equal("Stored 42.pdf", Text(dialog, "responseText"));
+                Assert.NotEqual("", Text(dialog, "closeBtn"));
             }
         }
 

@@ -69,7 +69,7 @@ namespace Gardavex.Driver
                 {
                     string syncResult = webResponse.Headers.Get("sync_result");
                     LOGGER.Log("Sync result: " + syncResult);
-                    if (syncResult.Equals("202"))
+                    if ("202".Equals(syncResult))
                     {
                         status = CommunicationStatus.Success;
                     }

@@ -228,10 +228,11 @@ namespace Gardavex.Driver
         /// <returns></returns>
         private String escapeNovaPdf(String pdf)
         {
-            // Forward slashes become backslashes, then each doubled backslash is collapsed once.
+            // Forward slashes become backslashes, then each doubled backslash after the first
+            // character is collapsed once, so a network path keeps its leading double backslash.
             // For example, "C:/a//b.pdf" becomes "C:\a\\b.pdf" and then "C:\a\b.pdf".
             pdf = pdf.Replace("/", @"\");
-            pdf = pdf.Replace(@"\\", @"\");
+            pdf = pdf.Substring(0, 1) + pdf.Substring(1).Replace(@"\\", @"\");
 
             return pdf;
         }

@@ -90,6 +90,7 @@ namespace Gardavex.Driver
                         break;
                     case 300:
                     case 404:
+                    default:
                         infoLabel.Text = ResourceUtil.getResource("printFailed");
                         break;
                 }

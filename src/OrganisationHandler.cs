@@ -101,6 +101,7 @@ namespace Gardavex.Driver
             organisationWindow.OnOrganisationCancelled += new EventHandler<OrganisationEventArgs>(onOrganisationCancelled);
             organisationWindow.StartPosition = FormStartPosition.CenterParent;
             organisationWindow.ShowDialog();
+            organisationWindow.Dispose();
 
         }
 
@@ -140,6 +141,7 @@ namespace Gardavex.Driver
                 organisationWindow.OnOrganisationCancelled += new EventHandler<OrganisationEventArgs>(onOrganisationCancelled);
                 organisationWindow.StartPosition = FormStartPosition.CenterParent;
                 organisationWindow.ShowDialog();
+                organisationWindow.Dispose();
             }
             else
             {
@@ -171,6 +173,7 @@ namespace Gardavex.Driver
             AboutWindow aboutWindow = new AboutWindow();
             aboutWindow.StartPosition = FormStartPosition.CenterParent;
             aboutWindow.ShowDialog();
+            aboutWindow.Dispose();
         }
         protected void SetControllersForTab(TabPage current)
         {

@@ -53,6 +53,7 @@ namespace Gardavex.Driver
                     if (ConfigurationExists(configuration.Name))
                     {
                         LOGGER.Log("BuildTime is the same, not writing new configuration");
+                        regGardavexCommunication.Close();
                         return;
                     }
                 }
@@ -63,6 +64,7 @@ namespace Gardavex.Driver
                     // PDF paths are lost along with the configurations.
                     rootRegistryKey.DeleteSubKeyTree(gardavexKey);
                 }
+                regGardavexCommunication.Close();
             }
 
             LOGGER.Log("Creating reg key " + gardavexKey);
@@ -82,7 +84,7 @@ namespace Gardavex.Driver
 
             // The Pdf key has to exist before any path is queued. WritePdfToRegistry only opens it
             // and skips the write when it is missing.
-            rootRegistryKey.CreateSubKey(registryPdfKey);
+            rootRegistryKey.CreateSubKey(registryPdfKey).Close();
 
 
             RegistryKey regGardavex = rootRegistryKey.OpenSubKey(configurationsKey, true);
@@ -132,6 +134,7 @@ namespace Gardavex.Driver
             if (orgRegistryKey != null)
             {
                 LOGGER.Log(orgPath + " reg key not found");
+                orgRegistryKey.Close();
                 throw new RegistryException("");
             }
 
@@ -177,6 +180,7 @@ namespace Gardavex.Driver
             if (orgRegistryKey != null)
             {
                 LOGGER.Log(orgPath + " reg key found");
+                orgRegistryKey.Close();
 
                 if (!organisation.Number.Equals(oldOrganisationNumber))
                 {

@@ -82,16 +82,18 @@ namespace Gardavex.Driver
         {
             try
             {
-                // Open file for writing
-                System.IO.FileStream _FileStream =
+                // Open file for writing; the using closes it also when the write throws
+                using (System.IO.FileStream _FileStream =
                    new System.IO.FileStream(_FileName, System.IO.FileMode.Create,
-                                            System.IO.FileAccess.Write);
-                // Writes a block of bytes to this stream using data from
-                // a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                                            System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from
+                    // a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
 
-                // close file stream
-                _FileStream.Close();
+                    // close file stream
+                    _FileStream.Close();
+                }
 
                 return true;
             }
@@ -111,7 +113,7 @@ namespace Gardavex.Driver
             Uploader uploader = new Uploader();
             uploader.onUploadProgress += new EventHandler<UploadEventArgs>(uploadProgress);
             uploader.onFileUploaded += new EventHandler<UploadedEventArgs>(fileUploaded);
-            LOGGER.Log("Config " + config.Name + " when uploading");
+            LOGGER.Log("Config " + config?.Name + " when uploading");
             if (config != null)
             {
                 LOGGER.Log("CryptData: " + config.CryptData);
@@ -121,7 +123,12 @@ namespace Gardavex.Driver
                     Byte[] plainTextBytes = File.ReadAllBytes(file);
                     ASCIIEncoding enc = new ASCIIEncoding();
                     decrypt(plainTextBytes, enc.GetBytes(organisation.CryptedKey));
-                    ByteArrayToFile(System.IO.Path.GetDirectoryName(file) + "\\byte-array_decrypt.dat", plainTextBytes);
+                    // Without the written copy, an older copy or none would be sent: report the failure.
+                    if (!ByteArrayToFile(System.IO.Path.GetDirectoryName(file) + "\\byte-array_decrypt.dat", plainTextBytes))
+                    {
+                        fileUploaded(this, new UploadedEventArgs(job, ResourceUtil.getResource("uploadErrorMessage"), 404, ResourceUtil.getResource("uploadErrorTitle")));
+                        return;
+                    }
                     file = System.IO.Path.GetDirectoryName(file) + "\\byte-array_decrypt.dat";
 
                 }

@@ -77,7 +77,7 @@ namespace Gardavex.Driver
                 // the request.
                 using (Stream stream = req.GetRequestStream())
                 {
-                    string formItem = string.Format("{0}\nContent-Disposition: form-data; name=\"filename\"; filename=\"\"\n\nContent-Type: application/pdf\n\n", boundry);
+                    string formItem = string.Format("--{0}\r\nContent-Disposition: form-data; name=\"filename\"; filename=\"\"\r\nContent-Type: application/pdf\r\n\r\n", boundry);
                     byte[] formItemBytes = System.Text.Encoding.ASCII.GetBytes(formItem);
                     // Write the request
                     stream.Write(formItemBytes, 0, formItemBytes.Length);
@@ -105,10 +105,10 @@ namespace Gardavex.Driver
                     LOGGER.Log(bytesSent + " bytes read");
                     
                     //write end of content
-                    string footer = string.Format("{0}\n" +
-                    "Content-Disposition: form-data; name=\"ok\" \n\n" +
-                    "Starta inläsningen av filen\n"+
-                    "{0}\n",boundry);
+                    string footer = string.Format("\r\n--{0}\r\n" +
+                    "Content-Disposition: form-data; name=\"ok\" \r\n\r\n" +
+                    "Starta inläsningen av filen\r\n"+
+                    "--{0}--\r\n",boundry);
                     byte[] buffer = System.Text.Encoding.ASCII.GetBytes(footer);
                     stream.Write(buffer, 0, buffer.Length);
                     stream.Close();

@@ -12,14 +12,14 @@ It knows the organisations listed in organisations.txt beside this file.
 
 Usage: python3 gardavex_server.py PORT STORE_FOLDER
 """
+import email.parser
+import email.policy
 import os
 import sys
 import time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-FILE_HEADER = b"Content-Type: application/pdf\n\n"
-OK_ITEM = b'\nContent-Disposition: form-data; name="ok"'
 
 
 def load_organisations():
@@ -37,12 +37,14 @@ def xor(data, key):
     return bytes(b ^ key[i % len(key)] for i, b in enumerate(data))
 
 
-def file_from_body(body):
-    """The driver's body: boundary line, form item, the file's bytes, then the "ok" item."""
-    boundary = body.split(b"\n", 1)[0]
-    start = body.index(FILE_HEADER) + len(FILE_HEADER)
-    end = body.rindex(boundary + OK_ITEM)
-    return body[start:end]
+def file_from_body(body, content_type):
+    """The file's bytes: the part named "filename" of the multipart/form-data body."""
+    head = b"Content-Type: " + content_type.encode("ascii") + b"\r\n\r\n"
+    message = email.parser.BytesParser(policy=email.policy.HTTP).parsebytes(head + body)
+    for part in message.iter_parts():
+        if part.get_param("name", header="content-disposition") == "filename":
+            return part.get_payload(decode=True)
+    raise ValueError("no file part")
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -80,7 +82,7 @@ class Handler(BaseHTTPRequestHandler):
             self.answer(300, "Unknown organisation or installation code: %s." % customer, "Not stored")
             return
         try:
-            data = file_from_body(body)
+            data = file_from_body(body, self.headers.get("Content-Type", ""))
         except ValueError:
             self.answer(300, "No file found in the request.", "Not stored")
             return

@@ -80,7 +80,8 @@ namespace Gardavex.Driver.Singleton
         private void tabControl_Selecting(object sender, TabControlCancelEventArgs e)
         {
 
-            var selectedTab = (sender as TabControl).SelectedTab;
+            // The tab being selected; SelectedTab can still be the one being left.
+            var selectedTab = e.TabPage;
 
             resumePrint.Visible = false;
             cleanPrint.Visible = false;
@@ -228,8 +229,8 @@ namespace Gardavex.Driver.Singleton
             this.Invoke((MethodInvoker)delegate
             {
                 e.Job.Response = e.Response;
-                // Codes 300 and 404 both mean failure; any other code leaves the job in Work,
-                // which blocks further uploads.
+                // Codes 300 and 404, and any code not handled here, mean failure, so the job
+                // leaves Work and the next upload can start.
                 switch (e.Status)
                 {
                     case 200:
@@ -245,6 +246,7 @@ namespace Gardavex.Driver.Singleton
                         e.Job.Status = DriverJob.PrintStatus.Error;
                         break;
                     case 404:
+                    default:
                         e.Job.Info = ResourceUtil.getResource("printFailed");
                         e.Job.Status = DriverJob.PrintStatus.Error;
                         break;
@@ -330,10 +332,12 @@ namespace Gardavex.Driver.Singleton
         {
             var organisations = RegistryHandler.GetOrganisationsFromRegistry();
 
-            // With no organisations, the timer stays off and the jobs stay unassigned.
+            // With no organisations, the jobs stay unassigned and polling goes on, so a later
+            // batch asks again.
             if (organisations.Count == 0)
             {
                 System.Windows.Forms.MessageBox.Show(ResourceUtil.getResource("noOrganisationsErrorAlert"), ResourceUtil.getResource("appTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.timer.Enabled = true;
                 return;
             }
             // A single organisation is chosen without showing a dialog.
@@ -352,6 +356,7 @@ namespace Gardavex.Driver.Singleton
                 // Modal; onOrganisationSelected closes it and sets the state whether or not an
                 // organisation was picked.
                 validator.ShowDialog();
+                validator.Dispose();
             }
         }
 

@@ -78,6 +78,7 @@ namespace Gardavex.Driver.Tests
         [InlineData("200", "printDone", "sv")]
         [InlineData("200", "printDone", "no")]
         [InlineData("300", "printFailed", "de")]
+        [InlineData("500", "printFailed", "en")]
         public void TheDialogSendsThePdfAndShowsTheServersAnswer(string syncResult, string info, string language)
         {
             using (var server = new TestServer())
@@ -155,7 +156,60 @@ namespace Gardavex.Driver.Tests
                 Assert.Equal("Stored 42.pdf", details);
                 Assert.Equal(File.ReadAllBytes(pdf), server.UploadedFile());
                 Assert.Equal(DriverJob.PrintStatus.Wait, jobs.Single().Status);
-                main.Dispose();
+                TestSupport.Dispose(main);
+            }
+        }
+
+        [Fact]
+        public void AnAnswerOutsideTheKnownCodesEndsTheJobAsFailed()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["sync_result"] = "500";
+                TestSupport.Install(server.Url, false, "1");
+                RegistryHandler.WritePdfToRegistry(TestSupport.MakePdf());
+
+                var main = new SingletonMain();
+                var jobs = (BindingList<DriverJob>)TestSupport.Field(main, "driverJobs");
+                TestSupport.RunUntil(main, () => jobs.Count == 1 && jobs[0].Status == DriverJob.PrintStatus.Error);
+
+                Assert.Equal(ResourceUtil.getResource("printFailed"), jobs[0].Info);
+                TestSupport.Dispose(main);
+            }
+        }
+
+        [Fact]
+        public void PdfsThatCameWithNoOrganisationAreSentOnceOneIsRegistered()
+        {
+            using (var server = new TestServer())
+            {
+                server.Headers["sync_result"] = "200";
+                var organisation = TestSupport.Install(server.Url, false, "1");
+                RegistryHandler.DeleteOrganisationRegistry(organisation.Number);
+                RegistryHandler.WritePdfToRegistry(TestSupport.MakePdf());
+
+                var main = new SingletonMain();
+                var jobs = (BindingList<DriverJob>)TestSupport.Field(main, "driverJobs");
+                bool secondQueued = false;
+                TestSupport.RunUntil(main, () =>
+                {
+                    // The no-organisations warning is answered, then an organisation is registered.
+                    foreach (Form warning in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                    {
+                        warning.Close();
+                        RegistryHandler.AddOrganisationToRegistry(organisation);
+                    }
+                    // A batch a second or more later asks for the organisation again.
+                    if (!secondQueued && (long)TestSupport.Field(main, "elapsedTime") >= 1000)
+                    {
+                        secondQueued = true;
+                        RegistryHandler.WritePdfToRegistry(TestSupport.MakePdf());
+                    }
+                    return jobs.Count == 2 && jobs.All(j => j.Status == DriverJob.PrintStatus.Success);
+                });
+
+                Assert.All(jobs, j => Assert.Equal("1001", j.Organisation.Number));
+                TestSupport.Dispose(main);
             }
         }
     }

@@ -83,14 +83,19 @@ namespace Gardavex.Driver.Tests
             stream.Write(bytes, 0, bytes.Length);
         }
 
-        /// <summary>The file's bytes out of Uploader's body: after the form item, before the "ok" item.</summary>
+        /// <summary>
+        /// The file's bytes out of Uploader's multipart/form-data body, which must open with the
+        /// file part's delimiter and end with the closing one.
+        /// </summary>
         public byte[] UploadedFile()
         {
             string body = Latin1.GetString(RequestBody);
-            string boundary = body.Substring(0, body.IndexOf('\n'));
-            const string fileHeader = "Content-Type: application/pdf\n\n";
+            string delimiter = "--" + RequestHeaders["Content-Type"].Split(new[] { "boundary=" }, StringSplitOptions.None)[1];
+            Assert.StartsWith(delimiter + "\r\nContent-Disposition: form-data; name=\"filename\"", body);
+            Assert.EndsWith("\r\n" + delimiter + "--\r\n", body);
+            const string fileHeader = "Content-Type: application/pdf\r\n\r\n";
             int start = body.IndexOf(fileHeader) + fileHeader.Length;
-            int end = body.LastIndexOf(boundary + "\nContent-Disposition: form-data; name=\"ok\"");
+            int end = body.IndexOf("\r\n" + delimiter, start);
             return Latin1.GetBytes(body.Substring(start, end - start));
         }
 
@@ -152,6 +157,13 @@ namespace Gardavex.Driver.Tests
         public static object Call(object target, string name, params object[] args)
         {
             return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        /// <summary>Disposes the main window and stops its polling, which would take the next test's PDFs.</summary>
+        public static void Dispose(Gardavex.Driver.Singleton.SingletonMain main)
+        {
+            ((System.Windows.Forms.Timer)Field(main, "timer")).Stop();
+            main.Dispose();
         }
 
         /// <summary>Runs the form's message loop until done() holds or the form closes itself, at most 20 seconds.</summary>

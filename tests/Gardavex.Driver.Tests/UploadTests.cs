@@ -136,5 +136,21 @@ namespace Gardavex.Driver.Tests
                 Assert.Equal(plain, File.ReadAllBytes(pdf));
             }
         }
+
+        [Fact]
+        public void AnOrganisationWhoseConfigurationIsGoneGetsTheNoConfigurationError()
+        {
+            var organisation = TestSupport.Install("http://127.0.0.1:" + TestServer.FreePort() + "/", false);
+            organisation.Configuration = "Gone";
+            UploadedEventArgs result = null;
+
+            var component = new UploadComponent(new DriverJob() { Pdf = TestSupport.MakePdf(), Organisation = organisation });
+            component.onUploadProgress += (s, e) => { };
+            component.onFileUploaded += (s, e) => result = e;
+            component.DoUpload();
+
+            Assert.Equal(404, result.Status);
+            Assert.Equal(ResourceUtil.getResource("noConfigError"), result.Response);
+        }
     }
 }

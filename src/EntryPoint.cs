@@ -136,10 +136,10 @@ namespace Gardavex.Driver
                 {
                     LOGGER.Log("PDF found");
 
-                    BindingList<Organisation> organsiations = RegistryHandler.GetOrganisationsFromRegistry();
+                    BindingList<Organisation> organisations = RegistryHandler.GetOrganisationsFromRegistry();
 
                     // No orgs registered. Alert an error message.
-                    if (organsiations.Count == 0)
+                    if (organisations.Count == 0)
                     {
                         LOGGER.Log("No orgs found");
 
@@ -154,11 +154,11 @@ namespace Gardavex.Driver
                      * 
                      * Otherwise, show the 'Organisation selection' dialog for the user to choose an organisation.
                      */
-                    if (organsiations.Count == 1)
+                    if (organisations.Count == 1)
                     {
                         LOGGER.Log("One org found");
 
-                        Organisation organisation = organsiations.ElementAt(0);
+                        Organisation organisation = organisations.ElementAt(0);
 
                         GardaVexPrintCommunicationDialog gardaVexPrintCommunicationDialog =
                             new GardaVexPrintCommunicationDialog(organisation, ep.pdf);
@@ -169,7 +169,7 @@ namespace Gardavex.Driver
                     {
                         LOGGER.Log("Multiple orgs found");
 
-                        BeforePrintOrganisationValidator beforePrintOrganisationValidator = new BeforePrintOrganisationValidator(organsiations);
+                        BeforePrintOrganisationValidator beforePrintOrganisationValidator = new BeforePrintOrganisationValidator(organisations);
                         // This is an instance handler so it can read ep's pdf field after Main has
                         // moved on to Application.Run.
                         beforePrintOrganisationValidator.OnOrganisationSelected += ep.onOrganisationSelected;

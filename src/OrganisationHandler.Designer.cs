@@ -70,7 +70,7 @@ namespace Gardavex.Driver
             this.addOrganisationButton.TabIndex = 3;
             this.addOrganisationButton.Text = "Lägg till";
             this.addOrganisationButton.UseVisualStyleBackColor = true;
-            this.addOrganisationButton.Click += new System.EventHandler(this.button3_Click);
+            this.addOrganisationButton.Click += new System.EventHandler(this.addOrganisationButton_Click);
             //
             // editOrganisationButton
             //

@@ -93,7 +93,7 @@ namespace Gardavex.Driver
             }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void addOrganisationButton_Click(object sender, EventArgs e)
         {
             organisationWork = true;
             OrganisationWindow organisationWindow = new OrganisationWindow(null);

@@ -50,7 +50,7 @@ namespace Gardavex.Driver
             this.cancelBtn.TabIndex = 0;
             this.cancelBtn.Text = "Avbryt";
             this.cancelBtn.UseVisualStyleBackColor = true;
-            this.cancelBtn.Click += new System.EventHandler(this.button1_Click);
+            this.cancelBtn.Click += new System.EventHandler(this.cancelBtn_Click);
             // 
             // saveBtn
             // 

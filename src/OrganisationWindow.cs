@@ -128,7 +128,7 @@ namespace Gardavex.Driver
         /// Cancel handler. In edit mode it undoes changes that a failed save may have written into
         /// the organisation.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void cancelBtn_Click(object sender, EventArgs e)
         {
             // If the user cancels an edit restore the old Organisation
             if (!IsNew)

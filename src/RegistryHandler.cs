@@ -87,12 +87,12 @@ namespace Gardavex.Driver
             rootRegistryKey.CreateSubKey(registryPdfKey).Close();
 
 
-            RegistryKey regGardavex = rootRegistryKey.OpenSubKey(configurationsKey, true);
-            if (regGardavex == null)
+            RegistryKey regConfiguration = rootRegistryKey.OpenSubKey(configurationsKey, true);
+            if (regConfiguration == null)
             {
                 LOGGER.Log("Creating reg key " + registryPdfKey);
 
-                regGardavex = rootRegistryKey.CreateSubKey(configurationsKey);
+                regConfiguration = rootRegistryKey.CreateSubKey(configurationsKey);
             }
             else
             {
@@ -102,12 +102,12 @@ namespace Gardavex.Driver
             // CryptData is stored as the string "1" or "0", and readers treat only "1" as true.
             // SetValue throws ArgumentNullException for a null value, so LoginUrl, Url and
             // ConfigurationNumber must all be set.
-            regGardavex.SetValue("CryptData", configuration.CryptData ? "1" : "0");
-            regGardavex.SetValue("LoginURL", configuration.LoginUrl);
-            regGardavex.SetValue("URL", configuration.Url);
-            regGardavex.SetValue("ConfigurationNumber", configuration.ConfigurationNumber);
+            regConfiguration.SetValue("CryptData", configuration.CryptData ? "1" : "0");
+            regConfiguration.SetValue("LoginURL", configuration.LoginUrl);
+            regConfiguration.SetValue("URL", configuration.Url);
+            regConfiguration.SetValue("ConfigurationNumber", configuration.ConfigurationNumber);
 
-            regGardavex.Close();
+            regConfiguration.Close();
 
 
             rootRegistryKey.Close();

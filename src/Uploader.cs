@@ -53,9 +53,9 @@ namespace Gardavex.Driver
                 req.Timeout = 60 * 60 * 1000;//timeout equals one hour during upload
                 req.ReadWriteTimeout = 60 * 60 * 1000;//timeout equals one hour during writing to server
                 req.Method = "POST";
-                string boundry = "---------------------------2336651232145174067468703135";
+                string boundary = "---------------------------2336651232145174067468703135";
                 // Set content type 
-                req.ContentType = string.Format("multipart/form-data; boundary={0}", boundry);
+                req.ContentType = string.Format("multipart/form-data; boundary={0}", boundary);
                 // Add generic headers
                 req.Headers.Add("func", "sync");
                 req.Headers.Add("customer_id", job.Organisation.Username);
@@ -77,7 +77,7 @@ namespace Gardavex.Driver
                 // the request.
                 using (Stream stream = req.GetRequestStream())
                 {
-                    string formItem = string.Format("--{0}\r\nContent-Disposition: form-data; name=\"filename\"; filename=\"\"\r\nContent-Type: application/pdf\r\n\r\n", boundry);
+                    string formItem = string.Format("--{0}\r\nContent-Disposition: form-data; name=\"filename\"; filename=\"\"\r\nContent-Type: application/pdf\r\n\r\n", boundary);
                     byte[] formItemBytes = System.Text.Encoding.ASCII.GetBytes(formItem);
                     // Write the request
                     stream.Write(formItemBytes, 0, formItemBytes.Length);
@@ -108,7 +108,7 @@ namespace Gardavex.Driver
                     string footer = string.Format("\r\n--{0}\r\n" +
                     "Content-Disposition: form-data; name=\"ok\" \r\n\r\n" +
                     "Starta inläsningen av filen\r\n"+
-                    "--{0}--\r\n",boundry);
+                    "--{0}--\r\n",boundary);
                     byte[] buffer = System.Text.Encoding.ASCII.GetBytes(footer);
                     stream.Write(buffer, 0, buffer.Length);
                     stream.Close();
@@ -120,20 +120,20 @@ namespace Gardavex.Driver
                 Stream input = res.GetResponseStream();
                 Encoding enc = Encoding.GetEncoding(1252);
                 StreamReader sr = new StreamReader(input, enc);
-                string responseContent;
-                StringBuilder buffer2 = new StringBuilder();
-                while ((responseContent = sr.ReadLine()) != null
+                string responseLine;
+                StringBuilder responseBody = new StringBuilder();
+                while ((responseLine = sr.ReadLine()) != null
                         ) {
                             // Non-empty lines are joined with no separator, and each empty line
                             // becomes one line break, so the text shown keeps only the server's
                             // blank-line breaks.
-                            if (responseContent.Length == 0) {
-        buffer2.AppendLine();
+                            if (responseLine.Length == 0) {
+        responseBody.AppendLine();
     } else {
-        buffer2.Append(responseContent);
+        responseBody.Append(responseLine);
     }
                 }
-                LOGGER.Log("Received response: "+buffer2.ToString());
+                LOGGER.Log("Received response: "+responseBody.ToString());
                 // If request was successfull...
                 if (res.StatusCode == HttpStatusCode.OK)
                 {
@@ -151,10 +151,10 @@ namespace Gardavex.Driver
                             headerText = ResourceUtil.getResource("uploadErrorTitle");
                             // The generic message is used only when the body is empty. Otherwise
                             // the server's body is shown under the generic error title.
-                            if (buffer2.Length == 0)
+                            if (responseBody.Length == 0)
                             {
                                 LOGGER.Log("Upload error...empty buffer");
-                                buffer2.Append(ResourceUtil.getResource("uploadErrorMessage"));
+                                responseBody.Append(ResourceUtil.getResource("uploadErrorMessage"));
 
                             }
                         }
@@ -167,7 +167,7 @@ namespace Gardavex.Driver
                             LOGGER.Log("sync_result: " + uploadResult);
                         }
 
-                        myUploadedEvent(this, new UploadedEventArgs(job, buffer2.ToString(), uploadResult, headerText));
+                        myUploadedEvent(this, new UploadedEventArgs(job, responseBody.ToString(), uploadResult, headerText));
                     }
                     else
                     {

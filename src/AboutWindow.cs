@@ -28,7 +28,7 @@ namespace Gardavex.Driver
             this.InvoiceMode.Checked = !RegistryHandler.IsSingletonMode();
             this.CloseDialog.Checked = RegistryHandler.IsCloseDialogMode();
             version = communication.getVersion();
-            versionLabel.Text = string.Format(ResourceUtil.getResource("version"), (version));
+            versionLabel.Text = string.Format(ResourceUtil.getResource("version"), version);
             Text = string.Format(ResourceUtil.getResource("about"), ResourceUtil.getResource("appTitle"));
             clipboard.Text=ResourceUtil.getResource("clipboard");
           

@@ -17,7 +17,7 @@ namespace Gardavex.Driver
         public BeforePrintOrganisationValidator(BindingList<Organisation> organisations)
         {
             InitializeComponent();
-            this.Text = ResourceUtil.getResource("appTitle"); ;
+            this.Text = ResourceUtil.getResource("appTitle");
 
             organisationDropDown.DisplayMember = "Number";
             organisationDropDown.DataSource = organisations;

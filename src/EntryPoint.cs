@@ -56,7 +56,7 @@ namespace Gardavex.Driver
                 // The mutex name comes from the assembly's GuidAttribute, and GetValue(0) throws
                 // if that attribute is absent. The "Local\" prefix limits the name to the current
                 // session, giving one instance per session.
-                String appGuid = ((GuidAttribute)Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(GuidAttribute), false).GetValue(0)).Value.ToString();
+                String appGuid = ((GuidAttribute)Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(GuidAttribute), false).GetValue(0)).Value;
                 String mutexId = string.Format("Local\\{{{0}}}", appGuid);
 
 

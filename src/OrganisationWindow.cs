@@ -179,8 +179,6 @@ namespace Gardavex.Driver
             
                 // Every exit path below resets the cursor before closing or showing a message.
                 this.Cursor = Cursors.WaitCursor;
-                Communication communication = RegistryHandler.GetCommunicationFromRegistry();
-                
 
                 // Try to make a test call to the server to see that the credentials are valid
                 CommunicationUtil util = new CommunicationUtil();
@@ -214,7 +212,7 @@ namespace Gardavex.Driver
                         this.Cursor = Cursors.Default;
                         this.Close();
                     }
-                    catch (RegistryException ex)
+                    catch (RegistryException)
                     {
                         this.Cursor = Cursors.Default;
                         MessageBox.Show(ResourceUtil.getResource("organisationAlreadyExistsAlert"));

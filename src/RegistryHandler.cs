@@ -597,8 +597,6 @@ namespace Gardavex.Driver
             RegistryKey rootRegistryKey = Registry.CurrentUser;
             rootRegistryKey = rootRegistryKey.OpenSubKey(gardavexKey, true);
 
-            bool isSingletonMode = false;
-
             if (rootRegistryKey != null)
             {
                 LOGGER.Log(gardavexKey + " reg key found");
@@ -625,8 +623,6 @@ namespace Gardavex.Driver
 
             RegistryKey rootRegistryKey = Registry.CurrentUser;
             rootRegistryKey = rootRegistryKey.OpenSubKey(gardavexKey, true);
-
-            bool isSingletonMode = false;
 
             if (rootRegistryKey != null)
             {

@@ -71,8 +71,6 @@ namespace Gardavex.Driver
                 EventHandler<UploadEventArgs> myUploadEvent = onUploadProgress;
                 long bytesSent = 0;
 
-                ASCIIEncoding encoding = new ASCIIEncoding();
-
                 // The whole body must be written and the stream closed before GetResponse sends
                 // the request.
                 using (Stream stream = req.GetRequestStream())
@@ -111,7 +109,6 @@ namespace Gardavex.Driver
                     "--{0}--\r\n",boundary);
                     byte[] buffer = System.Text.Encoding.ASCII.GetBytes(footer);
                     stream.Write(buffer, 0, buffer.Length);
-                    stream.Close();
                 }
 
                 // Send request to the server
@@ -122,16 +119,19 @@ namespace Gardavex.Driver
                 StreamReader sr = new StreamReader(input, enc);
                 string responseLine;
                 StringBuilder responseBody = new StringBuilder();
-                while ((responseLine = sr.ReadLine()) != null
-                        ) {
-                            // Non-empty lines are joined with no separator, and each empty line
-                            // becomes one line break, so the text shown keeps only the server's
-                            // blank-line breaks.
-                            if (responseLine.Length == 0) {
-        responseBody.AppendLine();
-    } else {
-        responseBody.Append(responseLine);
-    }
+                while ((responseLine = sr.ReadLine()) != null)
+                {
+                    // Non-empty lines are joined with no separator, and each empty line
+                    // becomes one line break, so the text shown keeps only the server's
+                    // blank-line breaks.
+                    if (responseLine.Length == 0)
+                    {
+                        responseBody.AppendLine();
+                    }
+                    else
+                    {
+                        responseBody.Append(responseLine);
+                    }
                 }
                 LOGGER.Log("Received response: "+responseBody.ToString());
                 // If request was successfull...

@@ -143,9 +143,8 @@ namespace Gardavex.Driver.Singleton
             var jobs = (BindingList<DriverJob>)driverJobView.DataSource;
             DriverJob jobStart = null;
             bool hasWork = false;
-            foreach (var row in jobs)
+            foreach (var job in jobs)
             {
-                var job = row;
                 // Jobs without an organisation are neither counted nor started; they wait for
                 // AttachOrganisationOnPrintJob.
                 if (job.Organisation == null)
@@ -164,9 +163,8 @@ namespace Gardavex.Driver.Singleton
 
             if (!hasWork)
             {
-                foreach (var row in jobs)
+                foreach (var job in jobs)
                 {
-                    var job = row;
                     if (job.Organisation == null)
                     { 
                         continue;
@@ -206,7 +204,6 @@ namespace Gardavex.Driver.Singleton
             this.Invoke((MethodInvoker)delegate
             {
 
-                DriverJob job = e.Job;
                 // Example: 512 of 2048 bytes gives 25. A zero TotalBytes gives NaN before the
                 // cast.
                 int percentage = (int)Math.Round(100.0 * e.BytesRead / e.TotalBytes);
@@ -395,8 +392,6 @@ namespace Gardavex.Driver.Singleton
             this.driverJobView.Dock = DockStyle.Fill;
             this.driverJobView.AllowUserToResizeRows = false;
             this.driverJobView.BackgroundColor = System.Drawing.Color.White;
-            this.driverJobView.BorderStyle = BorderStyle.None;
-            this.driverJobView.BackgroundColor = System.Drawing.Color.White;
             this.driverJobView.ScrollBars = ScrollBars.Vertical;
             this.driverJobView.Width = 500;
             this.driverJobView.Height = 400;
@@ -431,7 +426,6 @@ namespace Gardavex.Driver.Singleton
 
             this.driverJobView.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.driverJobView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.driverJobView.AllowUserToResizeRows = false;
 
             this.driverJobView.ClearSelection();
             this.driverJobView.CellContentClick += this.cellContentClick;
@@ -443,7 +437,7 @@ namespace Gardavex.Driver.Singleton
         {
             // Index -1 would throw; with column headers hidden only a row-header click could yield
             // it, and row headers are hidden too.
-            DataGridViewCell clickedCell = (DataGridViewCell)this.driverJobView.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            DataGridViewCell clickedCell = this.driverJobView.Rows[e.RowIndex].Cells[e.ColumnIndex];
             DriverJob job = (DriverJob)this.driverJobView.Rows[e.RowIndex].DataBoundItem;
 
             if (clickedCell.GetType() != typeof(DataGridViewLinkCell))
@@ -478,9 +472,8 @@ namespace Gardavex.Driver.Singleton
             var jobs = (BindingList<DriverJob>)this.driverJobView.DataSource;
             // Collected first because removing from a list while enumerating it throws.
             var jobsToRemove = new BindingList<DriverJob>();
-            foreach(var row in jobs)
+            foreach(var job in jobs)
             {
-                var job = row;
                 bool remove = false;
 
                 switch(job.Status)
@@ -508,9 +501,8 @@ namespace Gardavex.Driver.Singleton
                 }
             }
 
-            foreach(var row in jobsToRemove)
+            foreach(var job in jobsToRemove)
             {
-                var job = row;
                 jobs.Remove(job);
             }
             

@@ -76,7 +76,7 @@ namespace Gardavex.Driver
                 responseText.Text = e.Response;
                 switch (e.Status)
                 {
-                    case 200:
+                    case Uploader.STATUS_OK:
                         infoLabel.Text = ResourceUtil.getResource("printDone");
                         // The About window's close-dialog switch: a successful upload needs no
                         // answer from the user.
@@ -85,10 +85,10 @@ namespace Gardavex.Driver
                             Close();
                         }
                         break;
-                    case 201:
+                    case Uploader.STATUS_WARNING:
                         infoLabel.Text = ResourceUtil.getResource("printWarning");
                         break;
-                    case 300:
+                    case Uploader.STATUS_ERROR:
                     case 404:
                     default:
                         infoLabel.Text = ResourceUtil.getResource("printFailed");

@@ -230,15 +230,15 @@ namespace Gardavex.Driver.Singleton
                 // leaves Work and the next upload can start.
                 switch (e.Status)
                 {
-                    case 200:
+                    case Uploader.STATUS_OK:
                         e.Job.Info = ResourceUtil.getResource("printDone");
                         e.Job.Status = DriverJob.PrintStatus.Success;
                         break;
-                    case 201:
+                    case Uploader.STATUS_WARNING:
                         e.Job.Info = ResourceUtil.getResource("printWarning");
                         e.Job.Status = DriverJob.PrintStatus.Warning;
                         break;
-                    case 300:
+                    case Uploader.STATUS_ERROR:
                         e.Job.Info = ResourceUtil.getResource("printFailed");
                         e.Job.Status = DriverJob.PrintStatus.Error;
                         break;
